@@ -1,0 +1,74 @@
+using UnityEngine;
+using System;
+using Boo.Lang.Runtime;
+
+[Serializable()]
+public class barrel : MonoBehaviour
+{
+	public float power;
+	
+	public int damage;
+	
+	public float radius;
+	
+	public float bombFuseLength;
+	
+	private float startTime;
+	
+	private float actualTime;
+	
+	public barrel()
+	{
+		power = 100;
+		damage = 1;
+		radius = 3;
+		bombFuseLength = 3;
+	}
+	
+	public virtual void Start()
+	{
+		startTime = Time.time;
+	}
+	
+	public virtual void Update()
+	{
+		actualTime = Time.time - startTime;
+		// Fires on frames after the fuse passes: with startTime 2 and fuse 3, it explodes after
+		// time 5.
+		if(!(actualTime <= bombFuseLength))
+		{
+			Explode();
+		}
+	}
+	
+	public virtual void Explode()
+	{
+		Collider[] array = Physics.OverlapSphere(transform.position, radius);
+		Debug.Log(RuntimeServices.op_Addition("Count of colliders = ", (object) (array) .Length));
+		Collider[] tempArray = array;
+		int tempIndex = 0;
+		for(int tempCount = (tempArray).Length; tempIndex < tempCount; tempIndex ++)
+		{
+			Collider arrayObj = (tempArray)[tempIndex];
+			if((arrayObj).tag == "brick" || (arrayObj).tag == "Enemy1")
+			{
+				Destroy((arrayObj).transform.root.gameObject);
+				Debug.Log("Found brick or a player");
+				RaycastHit hit = new RaycastHit();
+				// Destroy is deferred to frame end, so the linecast can still hit the object just
+				// destroyed.
+				if(Physics.Linecast(transform.position, (arrayObj).transform.position, out hit) && (hit).collider == arrayObj)
+				{
+					Debug.Log("No obstructions");
+					if((hit).rigidbody)
+					{
+						(hit).rigidbody.AddExplosionForce(power, transform.position, radius, 3f);
+					}
+					// Removal happens only after an unobstructed hit; otherwise Explode repeats
+					// next frame.
+					Destroy(gameObject);
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class check : MonoBehaviour
+{
+	public GameObject heli;
+
+	public GameObject currentLevel;
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		UnityEngine.MonoBehaviour.print(((Array)currentLevel.GetComponentsInChildren(typeof(CapsuleCollider))).Length);
+		// Counts capsule colliders under the level every frame; at 3 or fewer remaining, the
+		// helicopter is activated, and it stays active.
+		if (((Array)currentLevel.GetComponentsInChildren(typeof(CapsuleCollider))).Length <= 3)
+		{
+			heli.SetActive(true);
+		}
+	}
+}
