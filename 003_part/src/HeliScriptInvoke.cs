@@ -70,5 +70,16 @@ public class HeliScriptInvoke : MonoBehaviour {
       
     }
 
+    public virtual void StartHeliAudio()
+    {
+        audio.clip = enemyHeliAudio;
+        audio.Play();
+    }
+
+    public virtual void StopHeliAudio()
+    {
+        audio.Stop();
+    }
+
    
 }

@@ -1,0 +1,49 @@
+// Runs a scene of the game from a fresh start with the example's commands, and returns what it printed.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Play
+{
+	public static string Start(int scene, params string[] commands)
+	{
+		EngineHost.Reset();
+		ResetStatics();
+		return Output(() => Commands.Start(scene), commands);
+	}
+
+	// Runs more commands in the scene that is running.
+	public static string Go(params string[] commands) { return Output(() => { }, commands); }
+
+	static string Output(Action first, string[] commands)
+	{
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try
+		{
+			first();
+			foreach (string command in commands)
+				Commands.Execute(command);
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return output.ToString();
+	}
+
+	// A new start of the program clears the scripts' statics, which live as long as it runs.
+	static void ResetStatics()
+	{
+		foreach (Type type in typeof(GameManager).Assembly.GetTypes())
+			foreach (var field in type.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+				if (!field.IsLiteral && !field.IsInitOnly)
+					field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+	}
+
+	public static T Find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
+}
