@@ -185,8 +185,8 @@ public static class Scenes
 		Fill(game);
 
 		GameObject ads = Obj("Ads", 0, 0, 0);
-		ads.AddComponent<AdController>();
 		ads.AddComponent<leader1>();
+		ads.AddComponent<AdController>();
 		return game;
 	}
 
@@ -233,13 +233,13 @@ public static class Scenes
 		ai2.FireEfect = Obj("FireEfect", 0, 1, 0.8f, soldier2);
 		Fill(ai2);
 
-		GameObject stair = Enemy(Obj("StairSoldier", 4, 0, 10, level), "Enemy3");
+		GameObject stair = Enemy(Obj("StairSoldier", 4, 0, 11, level), "Enemy3");
 		StairSoldierAI climber = stair.AddComponent<StairSoldierAI>();
-		climber.player = Obj("stairTop", 4, 3, 8).transform;
-		climber.player2 = Obj("stairEnd", 4, 0.8f, 7).transform;
+		climber.player = Obj("stairTop", 4, 4, 8).transform;
+		climber.player2 = Obj("stairEnd", 4, 1, 2).transform;
 		climber.model = stair.transform;
-		climber.attackDist = 3;
-		climber.runDistance = 0.5f;
+		climber.attackDist = 4.2f;
+		climber.runDistance = 4.5f;
 		climber.bullet = soldierBullet;
 		climber.bulletSpeed = 20;
 		climber.pauseCheck = climber.gameManager_var = game;
@@ -318,7 +318,6 @@ public static class Scenes
 		GameObject transport = Obj("TransportHeli", 30, 40, 80);
 		transport.AddComponent<AudioSource>();
 		transport.AddComponent<HeliMainWing>().topfan = Obj("topfan", 0, 1.5f, 0, transport);
-		HeliScriptInvoke invoke = Fill(transport.AddComponent<HeliScriptInvoke>());
 		HeliAI arrive = transport.AddComponent<HeliAI>();
 		arrive.enabled = false;
 		arrive.target = Obj("heliLanding", 0, 6, 30).transform;
@@ -331,6 +330,7 @@ public static class Scenes
 		depart.maxMovementSpeed = 10;
 		HeliEnemyInstantiate drop = transport.AddComponent<HeliEnemyInstantiate>();
 		drop.enabled = false;
+		HeliScriptInvoke invoke = Fill(transport.AddComponent<HeliScriptInvoke>());
 		Obj("ins", 0, -1, 0, transport);
 		drop.sittingEnemy = Enemy(EngineHost.Prefab("sittingEnemy"), "HeliSittingEnemy");
 		drop.enemy1 = Enemy(EngineHost.Prefab("enemy1"), "HeliStandingEnemy");

@@ -46,9 +46,8 @@ public class levelScelection : MonoBehaviour
 		{
 			if(GUI.Button(new Rect(SW*0.392f,SH*0.66f,SW*0.22f,SH*0.34f),string.Empty,skins.customStyles[9]))
 			{
-				// Page 0 loads scene 1, which is the Level Selection screen in LevelReporter's
-				// mapping.
-				Application.LoadLevel(1);
+				// Page 0 loads scene 2, which is Level 1 in LevelReporter's mapping.
+				Application.LoadLevel(2);
 			}
 		}
 		
