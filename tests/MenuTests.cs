@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -31,7 +30,6 @@ public class MenuTests
 	[Fact]
 	public void SettingsSwitchesAreSavedAppliedAndSurviveARestart()
 	{
-		string file = Path.GetTempFileName();
 		Play.Start(0, "wait 0.1", Settings);
 		Assert.Contains("button mySkin[0] musicOnText", Play.Go("show"));
 		Play.Go(Music, "wait 0.02");
@@ -44,15 +42,8 @@ public class MenuTests
 		Assert.DoesNotContain("sound buttonClick", Play.Go(Close));
 		Assert.Contains("texture back", Play.Go("wait 0.02", "show"));
 
-		PlayerPrefs.path = file;
 		Play.Go(Settings, Music, "wait 0.02");
-		EngineHost.Reset();
-		PlayerPrefs.path = file;
-		PlayerPrefs.Load();
-		Commands.Start(0);
-		Play.Go("wait 0.02");
-		PlayerPrefs.path = null;
-		File.Delete(file);
+		Play.Restart(0, "wait 0.02");
 		Assert.Equal("False", PlayerPrefs.GetString("MusicOn"));
 		Assert.Equal("False", PlayerPrefs.GetString("SoundOn"));
 		Assert.Equal(0, AudioListener.volume);

@@ -11,6 +11,17 @@ static class Play
 	public static string Start(int scene, params string[] commands)
 	{
 		EngineHost.Reset();
+		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "helicopter-shooter-tests.txt");
+		File.Delete(PlayerPrefs.path);
+		ResetStatics();
+		return Output(() => Commands.Start(scene), commands);
+	}
+
+	// Starts the program again: what the game saved is kept, all else is new.
+	public static string Restart(int scene, params string[] commands)
+	{
+		EngineHost.Reset();
+		PlayerPrefs.Load();
 		ResetStatics();
 		return Output(() => Commands.Start(scene), commands);
 	}
