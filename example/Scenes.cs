@@ -119,7 +119,7 @@ public static class Scenes
 		Box<CapsuleCollider>(o, 1, 2, 1);
 		Body(o, false);
 		Clips(o, 1, SoldierClips);
-		Clips(o, 1, DeathClips);
+		Clips(o, 3, DeathClips);
 		return o;
 	}
 
@@ -196,7 +196,7 @@ public static class Scenes
 		GameObject player = game.transform.parent.gameObject, level = Obj("Level", 0, 0, 0);
 		GameObject capsule = GameObject.Find("Capsule"), soldierBullet = SoldierBullet();
 
-		GameObject soldier = Enemy(Obj("Soldier", 0, 0.5f, 12, level), "Enemy1");
+		GameObject soldier = Enemy(Obj("Soldier", 0, 1, 12, level), "Enemy1");
 		SoldierAI ai = soldier.AddComponent<SoldierAI>();
 		ai.enabled = false;
 		ai.player = player.transform;
@@ -220,7 +220,7 @@ public static class Scenes
 		distance.fighter = soldier.transform;
 		distance.activationdistance = 30;
 
-		GameObject soldier2 = Enemy(Obj("Soldier2", -5, 0.5f, 12, level), "Enemy2");
+		GameObject soldier2 = Enemy(Obj("Soldier2", -8, 1, 12, level), "Enemy2");
 		SoldierAI2 ai2 = soldier2.AddComponent<SoldierAI2>();
 		ai2.player = player.transform;
 		ai2.model = soldier2.transform;
@@ -247,7 +247,7 @@ public static class Scenes
 		climber.posGo = climber.bulletPosition.transform;
 		Fill(climber);
 
-		GameObject rocketeer = Enemy(Obj("RocketSoldier", 8, 0.5f, 25, level), "Enemy1");
+		GameObject rocketeer = Enemy(Obj("RocketSoldier", 8, 1, 25, level), "Enemy1");
 		RocketSoldierAI rockets = rocketeer.AddComponent<RocketSoldierAI>();
 		rockets.player = player.transform;
 		rockets.attackDist = 40;
@@ -259,14 +259,14 @@ public static class Scenes
 		game.Enemies = spawner;
 		spawner.enemy12 = Enemy(EngineHost.Prefab("enemy12"), "Enemy1");
 		spawner.enemy14 = Enemy(EngineHost.Prefab("enemy14"), "Enemy1");
-		Box<BoxCollider>(Obj("Container23", -10, 1, 20, null, "Container23"), 3, 3, 3);
-		Box<BoxCollider>(Obj("Container24", 10, 1, 20, null, "Container24"), 3, 3, 3);
-		spawner.enemyPos12 = Obj("enemyPos12", -10, 0.5f, 23).transform;
-		spawner.enemyPos14 = Obj("enemyPos14", 10, 0.5f, 23).transform;
+		Box<BoxCollider>(Obj("Container23", -20, 1, 20, null, "Container23"), 3, 3, 3);
+		Box<BoxCollider>(Obj("Container24", 20, 1, 20, null, "Container24"), 3, 3, 3);
+		spawner.enemyPos12 = Obj("enemyPos12", -20, 1, 23).transform;
+		spawner.enemyPos14 = Obj("enemyPos14", 20, 1, 23).transform;
 
 		string[] targets = { "Drum", "Metal", "Wood", "Concrete", "Water" };
 		for (int i = 0; i < targets.Length; i++)
-			Box<BoxCollider>(Obj(targets[i], -20 + 10 * i, 1.3f, 40, null, targets[i]), 2, 2, 2);
+			Box<BoxCollider>(Obj(targets[i], -30 + 15 * i, 6, 40, null, targets[i]), 2, 2, 2);
 
 		GameObject gunship = Off(Obj("EnemyHeli", 0, 20, 100, null, "EnemyHeli"));
 		Box<BoxCollider>(gunship, 4, 2, 6);
@@ -339,12 +339,12 @@ public static class Scenes
 		invoke.ArrivingScript = arrive;
 		invoke.DepartingScript = depart;
 		invoke.heliEnemyInstantiation = drop;
-		invoke.Enemy1 = Enemy(Obj("Enemy1", -6, 0.5f, 25), "Enemy1");
-		invoke.Enemy2 = Enemy(Obj("Enemy2", 6, 0.5f, 25), "Enemy2");
+		invoke.Enemy1 = Enemy(Obj("Enemy1", -6, 1, 25), "Enemy1");
+		invoke.Enemy2 = Enemy(Obj("Enemy2", 6, 1, 25), "Enemy2");
 		HeliSoldierAI[] jumpers = new HeliSoldierAI[4];
 		for (int i = 0; i < 4; i++)
 		{
-			GameObject soldier = Enemy(Obj("HeliSoldier" + i, -3 + 2 * i, 0.5f, 30), i == 0 ? "HeliSittingEnemy" : "HeliStandingEnemy");
+			GameObject soldier = Enemy(Obj("HeliSoldier" + i, -3 + 2 * i, 1, 30), i == 0 ? "HeliSittingEnemy" : "HeliStandingEnemy");
 			HeliSoldierAI ai = jumpers[i] = soldier.AddComponent<HeliSoldierAI>();
 			ai.enabled = false;
 			ai.player = player.transform;

@@ -56,5 +56,14 @@ static class Play
 					field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
 	}
 
+	// Turns the player's view to an object, as the view rotation would.
+	public static void Aim(string name)
+	{
+		Transform view = GameObject.Find("Main Camera").transform;
+		view.rotation = Quaternion.LookRotation(GameObject.Find(name).transform.position - view.position);
+	}
+
+	public static bool Active(string name) { return GameObject.Find(name) != null; }
+
 	public static T Find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
 }
