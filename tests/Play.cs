@@ -63,6 +63,15 @@ static class Play
 		view.rotation = Quaternion.LookRotation(GameObject.Find(name).transform.position - view.position);
 	}
 
+	// Runs frames until the condition holds, at most that long; gives the time it took.
+	public static float Until(Func<bool> condition, float seconds)
+	{
+		float start = Time.time;
+		Output(() => { while (!condition() && Time.time - start < seconds) EngineHost.Frame(); }, new string[0]);
+		Assert.True(condition(), "not within " + seconds + " s");
+		return Time.time - start;
+	}
+
 	public static bool Active(string name) { return GameObject.Find(name) != null; }
 
 	public static T Find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }

@@ -15,8 +15,7 @@ public class RotatetowardsTarget : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The computed direction is never applied, and assigning target only changes the parameter, so
-	/// this has no effect.
+	/// Turns objectPos toward target by at most 2 radians per second.
 	/// </summary>
 	public static void rotateTowardPoint(GameObject target, GameObject objectPos)
 	{
@@ -24,6 +23,7 @@ public class RotatetowardsTarget : MonoBehaviour {
 		Vector3 direction = target.transform.position - objectPos.transform.position;
 		float step = 2 * Time.deltaTime;
 		Vector3 newDir = Vector3.RotateTowards(objectPos.transform.forward, direction, step, 0.0f);
+		objectPos.transform.rotation = Quaternion.LookRotation(newDir);
 
 	}
 }

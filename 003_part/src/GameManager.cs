@@ -250,6 +250,7 @@ public class GameManager: MonoBehaviour
 		guiSkin.customStyles[2].fontSize = (int)(0.02 * SW);
 
 		isPause = false;
+		gameOver = false;
 
 		MAX_HEALTH = 1000;
 		this.INITIAL_HEALTH = 1000;

@@ -15,9 +15,9 @@ public class HeliAI : MonoBehaviour {
     public virtual void Start()
     {
         heliArrival = true;
-        // Order in time: spawn soldiers at 5 s, depart at 10 s, soldiers jump at 11 s.
-        Invoke("EnemiesJumpOut", 11);
-        Invoke("heliReadyToFly",10);
+        // Order in time: spawn soldiers at 5 s, soldiers jump at 10 s, depart at 11 s.
+        Invoke("EnemiesJumpOut", 10);
+        Invoke("heliReadyToFly",11);
         Invoke("ShouldInstantiateHeliEnemy",5);
     }
 

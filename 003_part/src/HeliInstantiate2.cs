@@ -48,8 +48,8 @@ public class HeliInstantiate2 : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs every frame; movement stops while paused, but turning toward the player and shooting
-    /// keep going.
+    /// Runs every frame; movement stops while paused, and shooting while paused or after game over,
+    /// but turning toward the player keeps going.
     /// </summary>
     public virtual void Update () {
         if(!GameManager.isPause) heliOne();
@@ -171,8 +171,8 @@ public class HeliInstantiate2 : MonoBehaviour
             Vector3 newDir = Vector3.RotateTowards(wayPoint1[0].transform.forward, targetDir, step, 0);
 
 			wayPoint1[0].transform.rotation = Quaternion.LookRotation(newDir);
-            // Fires unless the game is both paused and over.
-            if(!GameManager.isPause ||  !GameManager.gameOver)
+            // Fires only while the game is neither paused nor over.
+            if(!GameManager.isPause &&  !GameManager.gameOver)
             Shoot();
         }
 
@@ -186,7 +186,7 @@ public class HeliInstantiate2 : MonoBehaviour
 
                 wayPoint2[i].transform.rotation = Quaternion.LookRotation(newDir);
                 if(shoot2 != 0)
-                    if(!GameManager.isPause ||  !GameManager.gameOver)
+                    if(!GameManager.isPause &&  !GameManager.gameOver)
                         Shoot();
            }
         }
