@@ -204,7 +204,7 @@ public static class Scenes
 		ai.attackDist = 6;
 		ai.healthreduce = 0.5f;
 		ai.bullet = soldierBullet;
-		ai.bulletSpeed = 20;
+		ai.bulletSpeed = 40;
 		ai.gamemanger = ai.pauseCheck = ai.gameManager_var = game;
 		ai.bulletPosition = Obj("bulletPosition", 0, 1, 0.8f, soldier);
 		ai.posGo = ai.bulletPosition.transform;
@@ -227,7 +227,7 @@ public static class Scenes
 		ai2.attackDist = 7;
 		ai2.healthreduce = 0.3f;
 		ai2.bullet = soldierBullet;
-		ai2.bulletSpeed = 20;
+		ai2.bulletSpeed = 40;
 		ai2.gamemanger = ai2.pauseCheck = ai2.gameManager_var = game;
 		ai2.bulletPosition = Obj("bulletPosition", 0, 1, 0.8f, soldier2);
 		ai2.FireEfect = Obj("FireEfect", 0, 1, 0.8f, soldier2);
@@ -241,7 +241,7 @@ public static class Scenes
 		climber.attackDist = 4.2f;
 		climber.runDistance = 4.5f;
 		climber.bullet = soldierBullet;
-		climber.bulletSpeed = 20;
+		climber.bulletSpeed = 40;
 		climber.pauseCheck = climber.gameManager_var = game;
 		climber.bulletPosition = Obj("bulletPosition", 0, 1, -0.8f, stair);
 		climber.posGo = climber.bulletPosition.transform;
@@ -339,12 +339,12 @@ public static class Scenes
 		invoke.ArrivingScript = arrive;
 		invoke.DepartingScript = depart;
 		invoke.heliEnemyInstantiation = drop;
-		invoke.Enemy1 = Enemy(Obj("Enemy1", -6, 1, 25), "Enemy1");
-		invoke.Enemy2 = Enemy(Obj("Enemy2", 6, 1, 25), "Enemy2");
+		invoke.Enemy1 = Enemy(Obj("Enemy1", -4, 1, 12), "Enemy1");
+		invoke.Enemy2 = Enemy(Obj("Enemy2", 4, 1, 12), "Enemy2");
 		HeliSoldierAI[] jumpers = new HeliSoldierAI[4];
 		for (int i = 0; i < 4; i++)
 		{
-			GameObject soldier = Enemy(Obj("HeliSoldier" + i, -3 + 2 * i, 1, 30), i == 0 ? "HeliSittingEnemy" : "HeliStandingEnemy");
+			GameObject soldier = Enemy(Obj("HeliSoldier" + i, -12 + 2 * i, 1, 35), i == 0 ? "HeliSittingEnemy" : "HeliStandingEnemy");
 			HeliSoldierAI ai = jumpers[i] = soldier.AddComponent<HeliSoldierAI>();
 			ai.enabled = false;
 			ai.player = player.transform;
@@ -352,7 +352,7 @@ public static class Scenes
 			ai.attackDist = 8;
 			ai.healthreduce = 0.2f;
 			ai.bullet = SoldierBullet();
-			ai.bulletSpeed = 20;
+			ai.bulletSpeed = 40;
 			ai.gamemanger = ai.pauseCheck = ai.gameManager_var = game;
 			ai.bulletPosition = Obj("bulletPosition", 0, 1, 0.8f, soldier);
 			ai.FireEfect = Obj("FireEfect", 0, 1, 0.8f, soldier);

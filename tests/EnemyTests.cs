@@ -179,6 +179,6 @@ public class EnemyTests
 		Assert.True(Play.Find<AudioSource>("TransportHeli").playing);
 		Play.Go("wait 8");
 		Assert.False(Play.Find<AudioSource>("TransportHeli").playing);
-		Assert.True(Playing("HeliSoldier0", "moveAnim") && GameObject.Find("HeliSoldier0").transform.position.z < 22);
+		Assert.True(Playing("HeliSoldier0", "moveAnim") && GameObject.Find("HeliSoldier0").transform.position.z < 30);
 	}
 }

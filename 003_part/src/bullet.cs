@@ -83,7 +83,7 @@ public class bullet : MonoBehaviour
 			Destroy(gameObject, 3f);
 			// Sound plays only when the stored string is exactly "True"; a missing key or any
 			// other value stays silent.
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -98,7 +98,7 @@ public class bullet : MonoBehaviour
 			GameObject gameObject3 = (GameObject)Instantiate(prefabWallFire, base.transform.position, base.transform.rotation);
 			Destroy(gameObject2, 3f);
 			Destroy(gameObject3, 10f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -111,7 +111,7 @@ public class bullet : MonoBehaviour
 			GameObject gameObject5 = (GameObject)Instantiate(prefabWallFire, base.transform.position, base.transform.rotation);
 			Destroy(gameObject4, 3f);
 			Destroy(gameObject5, 10f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -124,7 +124,7 @@ public class bullet : MonoBehaviour
 			GameObject gameObject7 = (GameObject)Instantiate(prefabWallFire, base.transform.position, base.transform.rotation);
 			Destroy(gameObject6, 3f);
 			Destroy(gameObject7, 10f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -138,7 +138,7 @@ public class bullet : MonoBehaviour
 			GameObject gameObject9 = (GameObject)Instantiate(prefabTankFire, base.transform.position, base.transform.rotation);
 			Destroy(gameObject8, 3f);
 			Destroy(gameObject9, 10f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -151,7 +151,7 @@ public class bullet : MonoBehaviour
 			GameObject gameObject11 = (GameObject)Instantiate(prefabTankFire, base.transform.position - new Vector3(0.5f, 0f, 0f), base.transform.rotation);
 			Destroy(gameObject10, 3f);
 			Destroy(gameObject11, 10f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -170,7 +170,7 @@ public class bullet : MonoBehaviour
 			Destroy(collision.collider.gameObject, 1.5f);
 			GameObject gameObject13 = (GameObject)Instantiate(prefebTankExplosion, base.transform.position, base.transform.rotation);
 			Destroy(gameObject13, 3f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -182,7 +182,7 @@ public class bullet : MonoBehaviour
 			UnityEngine.MonoBehaviour.print("metal");
 			GameObject gameObject14 = (GameObject)Instantiate(prefebTankExplosion, base.transform.position, base.transform.rotation);
 			Destroy(gameObject14, 3f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -191,7 +191,7 @@ public class bullet : MonoBehaviour
 		{
 			GameObject gameObject15 = (GameObject)Instantiate(prefebTankExplosion, base.transform.position, base.transform.rotation);
 			Destroy(gameObject15, 3f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -201,7 +201,7 @@ public class bullet : MonoBehaviour
 		{
 			GameObject gameObject16 = (GameObject)Instantiate(prefebTankExplosion, base.transform.position, base.transform.rotation);
 			Destroy(gameObject16, 3f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -213,7 +213,7 @@ public class bullet : MonoBehaviour
 			heli2_bool = true;
 			GameObject gameObject17 = (GameObject)Instantiate(prefebTankExplosion, base.transform.position, base.transform.rotation);
 			Destroy(gameObject17, 3f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -224,7 +224,7 @@ public class bullet : MonoBehaviour
 		{
 			GameObject gameObject18 = (GameObject)Instantiate(prefebTankExplosion, base.transform.position, base.transform.rotation);
 			Destroy(gameObject18, 3f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -237,7 +237,7 @@ public class bullet : MonoBehaviour
 		{
 			GameObject gameObject19 = (GameObject)Instantiate(prefebTankExplosion, base.transform.position, base.transform.rotation);
 			Destroy(gameObject19, 3f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -250,7 +250,7 @@ public class bullet : MonoBehaviour
 		{
 			GameObject gameObject21 = (GameObject)Instantiate(prefebTankExplosion, base.transform.position, base.transform.rotation);
 			Destroy(gameObject21, 3f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -262,7 +262,7 @@ public class bullet : MonoBehaviour
 		{
 			GameObject gameObject23 = (GameObject)Instantiate(prefebTankExplosion, base.transform.position, base.transform.rotation);
 			Destroy(gameObject23, 3f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -274,7 +274,7 @@ public class bullet : MonoBehaviour
 		{
 			GameObject gameObject25 = (GameObject)Instantiate(prefebTankExplosion, base.transform.position, base.transform.rotation);
 			Destroy(gameObject25, 3f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -286,7 +286,7 @@ public class bullet : MonoBehaviour
 		{
 			GameObject gameObject27 = (GameObject)Instantiate(prefebTankExplosion, base.transform.position, base.transform.rotation);
 			Destroy(gameObject27, 3f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -298,7 +298,7 @@ public class bullet : MonoBehaviour
 		{
 			GameObject gameObject29 = (GameObject)Instantiate(prefebTankExplosion, base.transform.position, base.transform.rotation);
 			Destroy(gameObject29, 3f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -310,7 +310,7 @@ public class bullet : MonoBehaviour
 		{
 			GameObject gameObject31 = (GameObject)Instantiate(prefebTankExplosion, base.transform.position, base.transform.rotation);
 			Destroy(gameObject31, 3f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -322,7 +322,7 @@ public class bullet : MonoBehaviour
 		{
 			GameObject gameObject33 = (GameObject)Instantiate(prefebTankExplosion, base.transform.position, base.transform.rotation);
 			Destroy(gameObject33, 3f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}
@@ -337,7 +337,7 @@ public class bullet : MonoBehaviour
 			Factory_false = true;
 			GameObject gameObject35 = (GameObject)Instantiate(prefebTankExplosion, base.transform.position, base.transform.rotation);
 			Destroy(gameObject35, 3f);
-			if (PlayerPrefs.GetString("Sound Status") == "True")
+			if (PlayerPrefs.GetString("SoundOn") == "True")
 			{
 				PlayAudioClip(explosionSound, base.transform.position, 1f);
 			}

@@ -14,7 +14,7 @@ public class cameraparachute : MonoBehaviour
 
 	/// <summary>
 	/// Intro timeline: marine appears at 1.5 s, parachute opens at 3.5 s, camera switches at 5 s,
-	/// parachute camera turns off at 7 s.
+	/// and back to the player camera at 7 s.
 	/// </summary>
 	public virtual void Start()
 	{
@@ -48,8 +48,8 @@ public class cameraparachute : MonoBehaviour
 
 	public virtual void StopSecondCamera()
 	{
-		// Player camera is not turned back on here.
 		CameraParachute.SetActive(false);
+		CameraPlayer.SetActive(true);
 	}
 
 	public virtual void enablePlayer()
