@@ -133,6 +133,23 @@ public static class Scenes
 		return bullet;
 	}
 
+	// A soldier's AI (SoldierAI and those like it) wired to the player, its bullet and the spots it fires from.
+	static T Arm<T>(T ai, GameManager game, float attackDist, float healthreduce, GameObject bullet) where T : MonoBehaviour
+	{
+		dynamic soldier = ai;
+		soldier.player = game.transform.parent;
+		soldier.model = ai.transform;
+		soldier.attackDist = attackDist;
+		soldier.healthreduce = healthreduce;
+		soldier.bullet = bullet;
+		soldier.bulletSpeed = 40;
+		soldier.gamemanger = soldier.pauseCheck = soldier.gameManager_var = game;
+		soldier.bulletPosition = Obj("bulletPosition", 0, 1, 0.8f, ai.gameObject);
+		soldier.posGo = soldier.bulletPosition.transform;
+		soldier.FireEfect = Obj("FireEfect", 0, 1, 0.8f, ai.gameObject);
+		return Fill(ai);
+	}
+
 	// The player shared by both levels: the camera with GameManager, the guns, crosshair, effects and body.
 	static GameManager Player()
 	{
@@ -194,22 +211,11 @@ public static class Scenes
 	{
 		GameManager game = Player();
 		GameObject player = game.transform.parent.gameObject, level = Obj("Level", 0, 0, 0);
-		GameObject capsule = GameObject.Find("Capsule"), soldierBullet = SoldierBullet();
+		GameObject soldierBullet = SoldierBullet();
 
 		GameObject soldier = Enemy(Obj("Soldier", 0, 1, 12, level), "Enemy1");
-		SoldierAI ai = soldier.AddComponent<SoldierAI>();
+		SoldierAI ai = Arm(soldier.AddComponent<SoldierAI>(), game, 6, 0.5f, soldierBullet);
 		ai.enabled = false;
-		ai.player = player.transform;
-		ai.model = soldier.transform;
-		ai.attackDist = 6;
-		ai.healthreduce = 0.5f;
-		ai.bullet = soldierBullet;
-		ai.bulletSpeed = 40;
-		ai.gamemanger = ai.pauseCheck = ai.gameManager_var = game;
-		ai.bulletPosition = Obj("bulletPosition", 0, 1, 0.8f, soldier);
-		ai.posGo = ai.bulletPosition.transform;
-		ai.FireEfect = Obj("FireEfect", 0, 1, 0.8f, soldier);
-		Fill(ai);
 		ActivationCode activation = soldier.AddComponent<ActivationCode>();
 		activation.AI = ai;
 		activation.gamemanger = game;
@@ -221,17 +227,7 @@ public static class Scenes
 		distance.activationdistance = 30;
 
 		GameObject soldier2 = Enemy(Obj("Soldier2", -8, 1, 12, level), "Enemy2");
-		SoldierAI2 ai2 = soldier2.AddComponent<SoldierAI2>();
-		ai2.player = player.transform;
-		ai2.model = soldier2.transform;
-		ai2.attackDist = 7;
-		ai2.healthreduce = 0.3f;
-		ai2.bullet = soldierBullet;
-		ai2.bulletSpeed = 40;
-		ai2.gamemanger = ai2.pauseCheck = ai2.gameManager_var = game;
-		ai2.bulletPosition = Obj("bulletPosition", 0, 1, 0.8f, soldier2);
-		ai2.FireEfect = Obj("FireEfect", 0, 1, 0.8f, soldier2);
-		Fill(ai2);
+		Arm(soldier2.AddComponent<SoldierAI2>(), game, 7, 0.3f, soldierBullet);
 
 		GameObject stair = Enemy(Obj("StairSoldier", 4, 0, 11, level), "Enemy3");
 		StairSoldierAI climber = stair.AddComponent<StairSoldierAI>();
@@ -304,7 +300,6 @@ public static class Scenes
 	static void Level2()
 	{
 		GameManager game = Player();
-		GameObject player = game.transform.parent.gameObject;
 
 		cameraparachute intro = Obj("Intro", 0, 0, 0).AddComponent<cameraparachute>();
 		intro.CameraPlayer = game.gameObject;
@@ -345,18 +340,8 @@ public static class Scenes
 		for (int i = 0; i < 4; i++)
 		{
 			GameObject soldier = Enemy(Obj("HeliSoldier" + i, -12 + 2 * i, 1, 35), i == 0 ? "HeliSittingEnemy" : "HeliStandingEnemy");
-			HeliSoldierAI ai = jumpers[i] = soldier.AddComponent<HeliSoldierAI>();
-			ai.enabled = false;
-			ai.player = player.transform;
-			ai.model = soldier.transform;
-			ai.attackDist = 8;
-			ai.healthreduce = 0.2f;
-			ai.bullet = SoldierBullet();
-			ai.bulletSpeed = 40;
-			ai.gamemanger = ai.pauseCheck = ai.gameManager_var = game;
-			ai.bulletPosition = Obj("bulletPosition", 0, 1, 0.8f, soldier);
-			ai.FireEfect = Obj("FireEfect", 0, 1, 0.8f, soldier);
-			Fill(ai);
+			jumpers[i] = Arm(soldier.AddComponent<HeliSoldierAI>(), game, 8, 0.2f, SoldierBullet());
+			jumpers[i].enabled = false;
 		}
 		invoke.heliSittingEnemyScriptOn = jumpers[0];
 		invoke.heliStandingEnemy1ScriptOn = jumpers[1];

@@ -38,7 +38,7 @@ namespace UnityEngine
 		public static void DrawRay(Vector3 start, Vector3 direction, Color color) { }
 	}
 
-	public enum AndroidActivityIndicatorStyle { DontShow = -1, Large = 0, InversedLarge = 1, Small = 2, InversedSmall = 3 }
+	public enum AndroidActivityIndicatorStyle { Large = 0 }
 
 	// The device's busy spinner: there is no screen, so it has no effect.
 	public static class Handheld

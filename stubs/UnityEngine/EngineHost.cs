@@ -252,7 +252,7 @@ namespace UnityEngine
 
 		// Copies a game object (or a component's) with its children and components; references that pointed
 		// inside the original point inside the copy.
-		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+		internal static Object Clone(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
@@ -261,8 +261,8 @@ namespace UnityEngine
 				if (pair.Key is Component from && !(from is Transform))
 					CopyFields(from, (Component)pair.Value, map);
 			copy.name = source.name + "(Clone)";
-			copy.transform.position = position ?? source.transform.position;
-			copy.transform.rotation = rotation ?? source.transform.rotation;
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			return map[original];
 		}
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum ScaleMode { StretchToFill }
 
 	public class GUIStyle
 	{
@@ -54,7 +54,7 @@ namespace UnityEngine
 		public static int width = 1280, height = 720;
 	}
 
-	public enum KeyCode { None = 0, Escape = 27, Z = 122 }
+	public enum KeyCode { Escape = 27 }
 
 	public struct Touch
 	{

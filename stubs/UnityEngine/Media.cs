@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
 
 	public class AnimationClip : Object
 	{
@@ -18,11 +18,11 @@ namespace UnityEngine
 	{
 		public string name;
 		public int layer;
-		public float speed = 1, time;
+		public float speed = 1;
 		public WrapMode wrapMode;
 		internal AnimationClip clip;
 		internal bool playing;
-		public float length { get { return clip.length; } }
+		internal float time;
 		internal AnimationState Copy() { return (AnimationState)MemberwiseClone(); }
 	}
 
@@ -67,7 +67,7 @@ namespace UnityEngine
 				{
 					s.time += dt * s.speed;
 					WrapMode mode = s.wrapMode == WrapMode.Default ? wrapMode : s.wrapMode;
-					if (mode != WrapMode.Loop && mode != WrapMode.PingPong && mode != WrapMode.ClampForever && s.time >= s.length)
+					if (mode != WrapMode.Loop && s.time >= s.clip.length)
 						s.playing = false;
 				}
 		}

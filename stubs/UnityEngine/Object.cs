@@ -20,9 +20,6 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public override bool Equals(object o) { return o is Object other ? this == other : o == null && Gone(this); }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name; }
-
-		public static Object Instantiate(Object original) { return EngineHost.Clone(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return EngineHost.Clone(original, position, rotation); }
 		public static void Destroy(Object obj) { Destroy(obj, 0); }
 		public static void Destroy(Object obj, float seconds) { if (obj) EngineHost.ScheduleDestroy(obj, seconds); }
@@ -34,8 +31,6 @@ namespace UnityEngine
 		internal bool active = true, prefab;
 		internal readonly List<Component> components = new List<Component>();
 		readonly Transform ownTransform;
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name)
 		{
@@ -140,9 +135,7 @@ namespace UnityEngine
 		internal double resumeAt;
 	}
 
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }

@@ -8,12 +8,11 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public Vector3 center;
 		public Vector3 size = new Vector3(1, 1, 1);
 
 		internal bool Live { get { return enabled && !destroyed && gameObject.activeInHierarchy; } }
-		internal Vector3 Min { get { return transform.position + center - size / 2; } }
-		internal Vector3 Max { get { return transform.position + center + size / 2; } }
+		internal Vector3 Min { get { return transform.position - size / 2; } }
+		internal Vector3 Max { get { return transform.position + size / 2; } }
 
 		internal bool Contains(Vector3 p)
 		{
@@ -47,11 +46,7 @@ namespace UnityEngine
 	public sealed class CharacterController : Component { }
 
 	[Flags]
-	public enum RigidbodyConstraints
-	{
-		None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32,
-		FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
-	}
+	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeAll = 126 }
 
 	public sealed class Rigidbody : Component
 	{
@@ -92,7 +87,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point, normal;
-		public float distance;
 		public Collider collider;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
@@ -102,7 +96,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public static class Physics
@@ -149,7 +142,7 @@ namespace UnityEngine
 				{
 					best = near;
 					found = true;
-					hit = new RaycastHit { point = origin + d * near, normal = normal, distance = near, collider = c };
+					hit = new RaycastHit { point = origin + d * near, normal = normal, collider = c };
 				}
 			}
 			return found;
