@@ -62,9 +62,10 @@ public static class Commands
 					Console.WriteLine(pref);
 				break;
 			case "where":
-				GameObject found = GameObject.Find(word[1]);
+				string name = string.Join(" ", word, 1, word.Length - 1);
+				GameObject found = GameObject.Find(name);
 				Vector3 p = found ? found.transform.position : Vector3.zero;
-				Console.WriteLine(found ? string.Format(Plain, "{0} {1:F3} {2:F3} {3:F3}", word[1], p.x, p.y, p.z) : word[1] + " missing");
+				Console.WriteLine(found ? string.Format(Plain, "{0} {1:F3} {2:F3} {3:F3}", name, p.x, p.y, p.z) : name + " missing");
 				break;
 			default:
 				Console.WriteLine("unknown command " + word[0]);

@@ -87,6 +87,7 @@ public class EnemyTests
 		Transform heli = GameObject.Find("EnemyHeli").transform, rotor = GameObject.Find("topfan").transform, back = GameObject.Find("backFan").transform;
 		Quaternion spin = rotor.rotation, backSpin = back.rotation;
 		Assert.DoesNotContain("Player fire ONNN", Play.Go("wait 0.02"));
+		Assert.True(Play.Find<AudioSource>("EnemyHeli").enabled);
 		Assert.NotEqual(spin, rotor.rotation);
 		Assert.NotEqual(backSpin, back.rotation);
 		float health = GameManager.MAX_HEALTH;
@@ -113,9 +114,10 @@ public class EnemyTests
 	[Fact]
 	public void GunshipHoldsFireWhilePausedAndAfterGameOverUntilALevelStartsAgain()
 	{
-		Play.Start(2, "wait 0.02");
+		Play.Start(2, "pref SoundOn False", "wait 0.02");
 		Off("Soldier2", "StairSoldier", "RocketSoldier");
 		Play.Go("wait 5", "tap 0.04 0.06", "wait 0.1");
+		Assert.False(Play.Find<AudioSource>("EnemyHeli").enabled);
 		float health = GameManager.MAX_HEALTH;
 		Assert.True(health < 1000);
 		Play.Go("wait 2");
