@@ -1,6 +1,7 @@
 // The player's commands: wait, tap, hold, key, pref, show, prefs and where, each running the frames it takes.
 using System;
 using System.Globalization;
+using System.IO;
 using UnityEngine;
 
 public static class Commands
@@ -11,6 +12,16 @@ public static class Commands
 	{
 		EngineHost.SceneBuilder = Scenes.Build;
 		EngineHost.LoadScene(scene);
+	}
+
+	// Runs the commands until the input runs out or the game quits; then the settings are written, as the
+	// engine does when the app ends.
+	public static void Run(TextReader input)
+	{
+		string line;
+		while (!EngineHost.quit && (line = input.ReadLine()) != null)
+			Execute(line);
+		PlayerPrefs.Save();
 	}
 
 	static float Number(string text) { return float.Parse(text, Plain); }

@@ -10,8 +10,6 @@ public static class Program
 		PlayerPrefs.path = "playerprefs.txt";
 		PlayerPrefs.Load();
 		Commands.Start(args.Length > 0 ? int.Parse(args[0]) : 0);
-		string line;
-		while ((line = Console.ReadLine()) != null)
-			Commands.Execute(line);
+		Commands.Run(Console.In);
 	}
 }

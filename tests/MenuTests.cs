@@ -20,11 +20,14 @@ public class MenuTests
 		Assert.Contains("OpenURL https://play.google.com/store/apps/developer", Play.Go(MoreGames));
 		Assert.Contains("texture texQuit", Play.Go("key Escape", "show"));
 		Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=", Play.Go(Rate));
-		Assert.Contains("Quit", Play.Go(QuitButton));
 		Assert.DoesNotContain("texture texQuit", Play.Go("key Escape", "show"));
 		output = Play.Go(Play_, "wait 0.02");
 		Assert.Contains("sound buttonClick\nLoadLevel 1", output);
 		Assert.Equal(1, Application.loadedLevel);
+		// Quit ends the app: no frame runs after it.
+		output = Play.Start(0, "wait 0.1", "key Escape", QuitButton, "key Escape", Play_, "wait 0.02");
+		Assert.Contains("Quit", output);
+		Assert.DoesNotContain("LoadLevel", output);
 	}
 
 	[Fact]

@@ -17,9 +17,11 @@ static class Play
 		return Output(() => Commands.Start(scene), commands);
 	}
 
-	// Starts the program again: what the game saved is kept, all else is new.
+	// Ends the program as the example does when its input runs out, and starts it again: what was saved is
+	// kept, all else is new.
 	public static string Restart(int scene, params string[] commands)
 	{
+		Commands.Run(TextReader.Null);
 		EngineHost.Reset();
 		PlayerPrefs.Load();
 		ResetStatics();

@@ -41,9 +41,9 @@ public class ServicesTests
 		Assert.Contains("Play Games leaderboard UI\nPlay Games leaderboard UI YOUR_LEADERBOARD_ID", output);
 		Assert.Contains("Play Games score 7 YOUR_LEADERBOARD_ID", Play.Go("pref MostKills 7", "pref lead 1", "wait 0.02"));
 
-		// A later start signs in only by the button, then posts the scores once more.
-		// The settings switches save the settings, "OnceOnly" with them.
-		Play.Go("pref lead 0", "tap 0.39 0.5", "tap 0.36 0.575", "tap 0.36 0.575", "tap 0.815 0.155");
+		// A later start signs in only by the button, then posts the scores once more: the first start's end
+		// wrote "OnceOnly" and the achievements' flags.
+		Play.Go("pref lead 0");
 		output = Play.Restart(0, "wait 0.5");
 		Assert.DoesNotContain("Play Games", output);
 		output = Play.Go("tap 0.0475 0.051", "wait 0.5");

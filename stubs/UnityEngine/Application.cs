@@ -22,7 +22,7 @@ namespace UnityEngine
 		}
 
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL " + url); }
-		public static void Quit() { Console.WriteLine("Quit"); }
+		public static void Quit() { Console.WriteLine("Quit"); EngineHost.quit = true; }
 	}
 
 	public static class Time

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop: the host's side of the engine. Not the engine: it runs the
 // scripts' frames one at a time (1/60 s each), their invokes and coroutines, instantiate and destroy, scene
-// loads and the input of one touch and the keys, as ENGINE.md in the shared folder describes.
+// loads and the input of one touch and the keys, as README.md describes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -30,11 +30,14 @@ namespace UnityEngine
 		// Builds scene n from the game's components; the host sets it before the first load.
 		public static Action<int> SceneBuilder;
 
+		// Set when the game quits: the frame that asked finishes, and no other runs.
+		public static bool quit;
+
 		// Forgets every object, setting and service state, for a new start.
 		public static void Reset()
 		{
 			objects.Clear(); components.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear();
-			pendingLevel = -1; now = 0;
+			pendingLevel = -1; now = 0; quit = false;
 			Time.time = Time.deltaTime = 0; Time.frameCount = 0;
 			AudioListener.volume = 1;
 			Input.Release();
@@ -81,6 +84,8 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
+			if (quit)
+				return;
 			Time.frameCount++;
 			Time.deltaTime = 1f / 60;
 			now += 1.0 / 60;

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): the immediate GUI, the screen and input. Not the engine: nothing
 // is drawn; each call is recorded for the frame, and a button answers a tap inside its rectangle.
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace UnityEngine
 {
@@ -27,7 +28,7 @@ namespace UnityEngine
 
 		static void Record(string what, Rect r)
 		{
-			drawn.Add(string.Format("{0} {1:F3} {2:F3} {3:F3} {4:F3}", what, r.x / Screen.width, r.y / Screen.height, r.width / Screen.width, r.height / Screen.height));
+			drawn.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1:F3} {2:F3} {3:F3} {4:F3}", what, r.x / Screen.width, r.y / Screen.height, r.width / Screen.width, r.height / Screen.height));
 		}
 
 		static string Name(Object o) { return o ? o.name : "none"; }

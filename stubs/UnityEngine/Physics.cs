@@ -7,10 +7,9 @@ namespace UnityEngine
 {
 	public class Collider : Component
 	{
-		public bool enabled = true;
 		public Vector3 size = new Vector3(1, 1, 1);
 
-		internal bool Live { get { return enabled && !destroyed && gameObject.activeInHierarchy; } }
+		internal bool Live { get { return !destroyed && gameObject.activeInHierarchy; } }
 		internal Vector3 Min { get { return transform.position - size / 2; } }
 		internal Vector3 Max { get { return transform.position + size / 2; } }
 
@@ -46,19 +45,19 @@ namespace UnityEngine
 	public sealed class CharacterController : Component { }
 
 	[Flags]
-	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeAll = 126 }
+	public enum RigidbodyConstraints { FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeAll = 126 }
 
 	public sealed class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float drag, mass = 1;
+		public float drag;
 		public bool useGravity = true;
 		public RigidbodyConstraints constraints;
 
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public void MovePosition(Vector3 target) { transform.position = target; }
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
-		public void AddForce(Vector3 force) { velocity = Free(velocity + force / mass * Time.deltaTime); }
+		public void AddForce(Vector3 force) { velocity = Free(velocity + force * Time.deltaTime); }
 
 		public void AddExplosionForce(float force, Vector3 at, float radius, float upwards)
 		{
