@@ -9,11 +9,10 @@ public class levelScelection : MonoBehaviour
 	public GUISkin skins;
 	public int counter;
 	/// <summary>
-	/// Screen size is read once, when the component is created, so the layout does not follow later
-	/// resolution changes.
+	/// Screen size is read once, in Start, so the layout does not follow later resolution changes.
 	/// </summary>
-	float SH = Screen.height;
-	float SW = Screen.width;
+	float SH;
+	float SW;
 
 
 	public Texture LevelLocked;
@@ -23,6 +22,8 @@ public class levelScelection : MonoBehaviour
 	
 	void Start ()
 	{
+		SH = Screen.height;
+		SW = Screen.width;
 		counter = 0;
 	}
 	

@@ -63,11 +63,11 @@ public class Menu : MonoBehaviour {
        
 	}
 
-    public Menu()
+    public virtual void Awake()
     {
-        // Screen size is read once when the object is built, so button rectangles use these cached
-        // values and do not follow later resolution or orientation changes; the backgrounds use
-        // Screen directly.
+        // Screen size is read once when the object wakes, before Start, so button rectangles use
+        // these cached values and do not follow later resolution or orientation changes; the
+        // backgrounds use Screen directly.
         SW = Screen.width;
 	    SH= Screen.height;
 	    // A square whose side is 25.6% of screen height, anchored to the bottom-left corner; on a

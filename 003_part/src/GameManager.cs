@@ -128,11 +128,10 @@ public class GameManager: MonoBehaviour
 	public Transform flamePos;
 	public GameObject flame;
 	/// <summary>
-	/// Captured once when the component is created, so every layout below keeps the resolution from
-	/// that moment.
+	/// Captured once in Start, so every layout below keeps the resolution from that moment.
 	/// </summary>
-	float SW = Screen.width;
-	float SH = Screen.height;
+	float SW;
+	float SH;
 	public GUISkin guiSkin;
 	public Texture Scoretex;
 	public Texture AmmoTex;
@@ -212,6 +211,8 @@ public class GameManager: MonoBehaviour
 	
 	void Start ()
 	{
+		SW = Screen.width;
+		SH = Screen.height;
 				point = 0;
 	
 		score=0;

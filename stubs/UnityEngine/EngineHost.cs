@@ -93,6 +93,12 @@ namespace UnityEngine
 			Physics.Step(Time.deltaTime);
 			MonoBehaviour[] all = components.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c).ToArray();
 			foreach (MonoBehaviour b in all)
+				if (!b.awoken && !b.destroyed && b.gameObject.activeInHierarchy)
+				{
+					b.awoken = true;
+					Call(b, "Awake");
+				}
+			foreach (MonoBehaviour b in all)
 				if (b.Live && !b.started)
 				{
 					b.started = true;
@@ -293,7 +299,7 @@ namespace UnityEngine
 			Assembly engine = typeof(Object).Assembly;
 			for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!f.IsNotSerialized && f.Name != "started" && (f.IsPublic || t.Assembly == engine))
+					if (!f.IsNotSerialized && f.Name != "started" && f.Name != "awoken" && (f.IsPublic || t.Assembly == engine))
 						f.SetValue(to, MapValue(f.GetValue(from), map));
 			if (to is Animation a)
 				a.states = a.states.ConvertAll(s => s.Copy());
