@@ -73,7 +73,7 @@ public class MenuTests
 		const string Next = "tap 0.918 0.915", Back = "tap 0.085 0.915", Page = "tap 0.5 0.83";
 		string page = Play.Start(1, "wait 0.1", "show");
 		Assert.Contains("button skins[9]", page);
-		Assert.DoesNotContain("skins[10]", page);
+		Assert.Contains("button skins[10]", page);
 		Assert.Contains("texture LevelLocked", Play.Go(Next, "wait 0.02", "show"));
 		Assert.Contains("skins[10]", Play.Go("show"));
 		Play.Go("pref level1cleared true", "wait 0.02");
@@ -85,5 +85,7 @@ public class MenuTests
 		Assert.Equal(0, Play.Find<levelScelection>("Main Camera").counter);
 		Assert.Contains("LoadLevel 2", Play.Go(Page, "wait 0.02"));
 		Assert.Equal(2, Application.loadedLevel);
+		// Back from page 0 returns to the main menu.
+		Assert.Contains("LoadLevel 0", Play.Start(1, "wait 0.1", Back, "wait 0.02"));
 	}
 }

@@ -57,7 +57,7 @@ public class ServicesTests
 	{
 		string output = Play.Start(0, "pref Level4 2", "pref TotalKills 2", "wait 0.2");
 		Assert.Equal(1, Count(output, "Play Games achievement level4 100"));
-		Assert.Equal(1, Count(output, "Play Games achievement kills10AID 100"));
+		Assert.DoesNotContain("kills10AID", output);
 		// Level 7 passes the watermark, so Level 5 cleared after it is not sent.
 		output = Play.Go("pref Level7 2", "wait 0.2", "pref Level5 2", "pref HeadShots 120", "wait 0.2");
 		Assert.Equal(1, Count(output, "Play Games achievement level7 100"));
@@ -71,6 +71,8 @@ public class ServicesTests
 		// Help in front: nothing more is reported until it closes.
 		Assert.DoesNotContain("achievement", Play.Go("tap 0.73 0.34", "pref Gold 100", "wait 0.2"));
 		Assert.Equal(1, Count(Play.Go("tap 0.5 0.5", "wait 0.2"), "Play Games achievement gold100barsAID 100"));
+		// The ten-kill achievement comes at ten kills.
+		Assert.Contains("Play Games achievement kills10AID 100", Play.Go("pref TotalKills 10", "wait 0.02"));
 	}
 
 	[Fact]

@@ -49,15 +49,15 @@ public class LeaderboardAchievement : MonoBehaviour
 		PlayGamesPlatform.Activate();
 		PlayGamesPlatform.DebugLogEnabled = true;
       
-        // "OnceOnly" limits the automatic sign-in prompt to the first launch; later sign-ins
-        // happen only through the buttons.
+        // "OnceOnly" limits the automatic sign-in prompt to the launches until one succeeds; later
+        // sign-ins happen only through the buttons.
         if (PlayerPrefs.GetInt("OnceOnly")==0)
         {
             Social.localUser.Authenticate((bool success) =>
             {
-                
+                if (success)
+                    PlayerPrefs.SetInt("OnceOnly", 1);
             });
-            PlayerPrefs.SetInt("OnceOnly", 1);
         }
         // Arms a single round of leaderboard posts; OnGUI clears the flag once the user is
         // authenticated.
@@ -256,9 +256,9 @@ public class LeaderboardAchievement : MonoBehaviour
 			PlayerPrefs.SetString("headshot100","done");
             }
 			
-            // Uses kills10AID at a threshold of 2, under the key "kills100"; the plain kill checks
-            // below send the same ID again at 10.
-            if(PlayerPrefs.GetInt("TotalKills") >= 2 && PlayerPrefs.GetString("kills100")==string.Empty)
+            // Uses kills10AID at a threshold of 10, under the key "kills100"; the plain kill checks
+            // below send the same ID again.
+            if(PlayerPrefs.GetInt("TotalKills") >= 10 && PlayerPrefs.GetString("kills100")==string.Empty)
             {	
 				print("testerfinal");
                 Social.ReportProgress(kills10AID, 100, (bool success) =>

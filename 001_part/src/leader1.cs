@@ -17,9 +17,9 @@ public class leader1 : MonoBehaviour {
          {
              Social.localUser.Authenticate((bool success) =>
              {
-                 
+                 if (success)
+                     PlayerPrefs.SetInt("OnceOnly", 1);
              });
-             PlayerPrefs.SetInt("OnceOnly", 1);
          }
         PlayerPrefs.SetInt("PostScore", 1);
        

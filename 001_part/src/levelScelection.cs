@@ -110,7 +110,7 @@ public class levelScelection : MonoBehaviour
 		}
 		
 		
-		if (counter == 0) 
+		if (counter < 0) 
 		{
 		}
 		
@@ -118,8 +118,8 @@ public class levelScelection : MonoBehaviour
 		else
 		{
 		
-        // The back button is hidden on page 0; on the other pages it decrements counter, and the
-        // scene-0 load runs only if counter goes below 0.
+        // The back button shows on every page and decrements counter; going back from page 0
+        // takes counter below 0, which loads scene 0.
         if (GUI.Button(new Rect(SW * 0.045f, SH * 0.85f, SW * 0.08f, SH * 0.13f), string.Empty, skins.customStyles[10]))
 		{
             print("counter:" + counter);
