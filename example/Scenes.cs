@@ -317,7 +317,7 @@ public static class Scenes
 		arrive.enabled = false;
 		arrive.target = Obj("heliLanding", 0, 6, 30).transform;
 		arrive.verticalDistance = 2;
-		arrive.maxMovementSpeed = 10;
+		arrive.maxMovementSpeed = 30;
 		HeliAIReturn depart = transport.AddComponent<HeliAIReturn>();
 		depart.enabled = false;
 		depart.target = Obj("heliAway", -60, 30, 120).transform;

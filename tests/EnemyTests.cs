@@ -15,6 +15,15 @@ public class EnemyTests
 
 	static bool Playing(string soldier, string clip) { return Play.Find<Animation>(soldier).IsPlaying(clip); }
 
+	static float FromPlayer(string name) { return Vector3.Distance(GameObject.Find(name).transform.position, GameObject.Find("Player").transform.position); }
+
+	// The player moves away from a soldier that reached it: the soldier walks after it again.
+	static void PlayerMovesAwayAndIsFollowed(string soldier, float attackDist)
+	{
+		GameObject.Find("Player").transform.position += new Vector3(0, 0, -3);
+		Play.Until(() => FromPlayer(soldier) <= attackDist, 5);
+	}
+
 	[Fact]
 	public void SoldierWakesAtTheFirstShotThenTakesCoverAndAttacksInTurn()
 	{
@@ -31,7 +40,7 @@ public class EnemyTests
 		Play.Go("wait 3");
 		Assert.False(Play.Find<AudioSource>("EnemyFireSound").mute);
 		Play.Until(() => Playing("Soldier", "takeCoverAnim"), 8);
-		Assert.Equal(6, Vector3.Distance(GameObject.Find("Soldier").transform.position, GameObject.Find("Player").transform.position), 0);
+		Assert.Equal(6, FromPlayer("Soldier"), 0);
 		float health = GameManager.MAX_HEALTH;
 		Play.Go("wait 2");
 		Assert.Equal(health, GameManager.MAX_HEALTH);
@@ -41,6 +50,7 @@ public class EnemyTests
 		Assert.True(Play.Active("soldierBullet(Clone)"));
 		Play.Go("wait 2.6");
 		Assert.True(Playing("Soldier", "takeCoverAnim"));
+		PlayerMovesAwayAndIsFollowed("Soldier", 6);
 	}
 
 	[Fact]
@@ -58,15 +68,17 @@ public class EnemyTests
 	{
 		Play.Start(2, "wait 0.02");
 		Off("RocketSoldier", "HeliManager");
-		Play.Until(() => Playing("Soldier2", "attackAnim"), 12);
-		Assert.Equal(7, Vector3.Distance(GameObject.Find("Soldier2").transform.position, GameObject.Find("Player").transform.position), 0);
+		// The stair soldier's run ends far from the top of the stair.
+		GameObject.Find("stairEnd").transform.position = new Vector3(4, 1, -1);
+		Play.Until(() => Playing("StairSoldier", "attackAnim"), 14);
+		Vector3 stair = GameObject.Find("StairSoldier").transform.position;
+		Assert.True(stair.y > 1 && stair.z < 3.6f);
+		Assert.True(Playing("Soldier2", "attackAnim"));
+		Assert.Equal(7, FromPlayer("Soldier2"), 0);
 		float health = GameManager.MAX_HEALTH;
 		Play.Go("wait 1");
 		Assert.True(GameManager.MAX_HEALTH <= health - 18);
-
-		Vector3 stair = GameObject.Find("StairSoldier").transform.position;
-		Assert.True(stair.y > 1 && stair.z < 6.6f);
-		Assert.True(Playing("StairSoldier", "attackAnim"));
+		PlayerMovesAwayAndIsFollowed("Soldier2", 7);
 
 		GameManager.MAX_HEALTH = 0;
 		Play.Go("wait 0.1");
@@ -160,8 +172,10 @@ public class EnemyTests
 		Assert.Contains("sound enemyHeliAudio", Play.Go("wait 0.2"));
 		Assert.True(Play.Find<HeliAI>("TransportHeli").enabled);
 		Vector3 arriving = GameObject.Find("TransportHeli").transform.position;
-		Play.Go("wait 4.8");
-		Assert.True(Vector3.Distance(GameObject.Find("TransportHeli").transform.position, arriving) > 10);
+		// Far from its landing it flies at its top speed, 30 a second.
+		Play.Go("wait 1");
+		Assert.Equal(30, Vector3.Distance(GameObject.Find("TransportHeli").transform.position, arriving), 0);
+		Play.Go("wait 3.8");
 		Assert.False(Play.Active("sittingEnemy(Clone)"));
 		Play.Go("wait 0.2");
 		Vector3 ins = GameObject.Find("ins").transform.position;
@@ -178,6 +192,7 @@ public class EnemyTests
 		Play.Go("wait 1");
 		Assert.True(Vector3.Distance(GameObject.Find("TransportHeli").transform.position, GameObject.Find("heliAway").transform.position)
 			< Vector3.Distance(leaving, GameObject.Find("heliAway").transform.position));
+		Assert.Equal(10, Vector3.Distance(GameObject.Find("TransportHeli").transform.position, leaving), 0);
 		Assert.True(Play.Find<AudioSource>("TransportHeli").playing);
 		Play.Go("wait 8");
 		Assert.False(Play.Find<AudioSource>("TransportHeli").playing);

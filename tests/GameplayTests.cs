@@ -30,6 +30,12 @@ public class GameplayTests
 	{
 		Play.Start(2, "wait 1");
 		Assert.True(Play.Active("redCross") && !Play.Active("standardCross"));
+		// The muzzle flash shows for one frame after the shot.
+		Renderer flash = Play.Find<Renderer>("muzzleFlash");
+		Play.Go(Fire, "wait 0.02");
+		Assert.True(flash.enabled);
+		Play.Go("wait 0.02");
+		Assert.False(flash.enabled);
 		string output = Play.Go(Hold(1));
 		Assert.True(Shots(output) > 5);
 		Assert.True(Play.Find<Animation>("Soldier").IsPlaying("Daying_on_belt"));
@@ -96,7 +102,11 @@ public class GameplayTests
 		Play.Aim("Container24");
 		Assert.Contains("Rocketlanc", Play.Go("wait 1.5", Fire, "wait 0.2"));
 		Assert.False(Play.Active("enemy14(Clone)"));
-		Assert.Contains("Rocketlanc", Play.Go("wait 4", Fire));
+		// A rocket at one of the soldiers tagged Enemy1 takes that one.
+		Play.Aim("RocketSoldier");
+		Assert.Contains("Rocketlanc", Play.Go("wait 4", Fire, "wait 0.2"));
+		Assert.False(Play.Active("RocketSoldier"));
+		Assert.True(Play.Active("Soldier"));
 		Assert.DoesNotContain("Rocketlanc", Play.Go("wait 4", Fire, "wait 4", Fire));
 		Assert.Equal(3, Play.Find<GameManager>("Main Camera").count);
 
@@ -182,9 +192,12 @@ public class GameplayTests
 		Assert.False(Play.Find<CameraRotation>("Main Camera").enabled);
 		Assert.True(GameObject.Find("Main Camera").transform.localPosition.y <= 0.16f);
 		Assert.Contains("LoadLevel 1", Play.Go("tap 0.38 0.62", "wait 0.02"));
-		Play.Start(2, "wait 1");
+		// A second run with the same score keeps the best score at the higher one.
+		Play.Go("tap 0.5 0.83", "wait 1", Hold(0.2f), "wait 1");
+		Assert.Equal(1, GameManager.score);
 		GameManager.MAX_HEALTH = 0;
 		Assert.Contains("LoadLevel 0", Play.Go("wait 0.1", "tap 0.38 0.44", "wait 0.02"));
+		Assert.Equal(1, PlayerPrefs.GetInt("bestScore"));
 	}
 
 	[Fact]

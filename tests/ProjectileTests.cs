@@ -60,16 +60,31 @@ public class ProjectileTests
 		Assert.Contains("sound rocketexpo", Play.Go("wait 1"));
 	}
 
+	static GameObject Block(string name, float x, float width, string tag)
+	{
+		GameObject block = new GameObject(name) { tag = tag };
+		block.transform.position = new Vector3(x, 0.5f, -10);
+		block.AddComponent<BoxCollider>().size = new Vector3(width, 2, 2);
+		return block;
+	}
+
 	[Fact]
 	public void BarrelBlastRemovesBricksAndEnemiesNearItAndPushesThem()
 	{
-		Play.Start(3, "wait 2.9");
+		Play.Start(3, "wait 0.02");
+		// A wall hides a second brick from the blast, and a second barrel has nothing near it.
+		Block("wall", -31.2f, 0.2f, "Untagged");
+		Block("hiddenBrick", -32, 1, "brick");
+		Block("loneBarrel", 30, 1, "Untagged").AddComponent<barrel>();
+		Play.Go("wait 2.9");
 		Rigidbody brick = GameObject.Find("brick").GetComponent<Rigidbody>();
 		Assert.True(Play.Active("barrel") && Play.Active("BarrelEnemy"));
 		string output = Play.Go("wait 0.2");
-		Assert.Contains("Count of colliders = 3", output);
+		Assert.Contains("Count of colliders = 5", output);
 		Assert.False(Play.Active("brick") || Play.Active("BarrelEnemy") || Play.Active("barrel"));
 		Assert.True(brick.velocity.x > 0 && brick.velocity.y > 0);
+		Assert.True(Play.Active("hiddenBrick"));
+		Assert.False(Play.Active("loneBarrel"));
 	}
 
 	[Fact]

@@ -178,7 +178,7 @@ public class GameManager: MonoBehaviour
 	public RadarScript RadarScript;
 	public Renderer muzzleFlash;
 	/// <summary>
-	/// Starts at -10 so it cannot equal Time.frameCount on the first frames, which keeps the muzzle
+	/// Starts at -10 so it cannot equal Time.frameCount - 1 on the first frames, which keeps the muzzle
 	/// flash hidden until a real shot.
 	/// </summary>
 	int m_LastFrameShot = -10;
@@ -295,13 +295,13 @@ public class GameManager: MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Shows the muzzle flash only in the frame recorded by BulletFire, so each shot flashes for
-	/// exactly one frame.
+	/// Shows the muzzle flash only in the frame after the one recorded by BulletFire, which runs from
+	/// OnGUI after this frame's LateUpdate, so each shot flashes for exactly one frame.
 	/// </summary>
 	public void LateUpdate()
 	{
-		// Make sure muzzle flash is visible only in the frame it is enabled
-        	if (m_LastFrameShot == Time.frameCount)
+		// Make sure muzzle flash is visible only in the frame after the shot
+        	if (m_LastFrameShot == Time.frameCount - 1)
            		muzzleFlash.enabled = true;
        		else
             		muzzleFlash.enabled = false;
@@ -447,12 +447,12 @@ public class GameManager: MonoBehaviour
     			PlayerPrefs.SetInt("GameOver",1);
     			isDeathAds = false;
     		}
-    		// bestScore is reset to 0 in Start, so the first call with a positive score adds this
-    		// run's score to the stored "bestScore". After that, score equals bestScore and the
-    		// stored value stops changing.
+    		// bestScore is reset to 0 in Start, so the first call with a positive score keeps the
+    		// higher of this run's score and the stored "bestScore". After that, score equals
+    		// bestScore and the stored value stops changing.
     		if(score > bestScore){
 			bestScore = score;
-			PlayerPrefs.SetInt("bestScore", PlayerPrefs.GetInt("bestScore") + bestScore);
+			PlayerPrefs.SetInt("bestScore", System.Math.Max(PlayerPrefs.GetInt("bestScore"), bestScore));
 			PlayerPrefs.Save();
 		}
 		
@@ -826,7 +826,7 @@ public class GameManager: MonoBehaviour
 		  	// finished. The animation length therefore sets the rate of fire.
 		  	if( Time.time > this.timeReload && countReload >= 0 && playerGunBurst > 0 && GunMachine.animation.isPlaying == false)
 		  	{
-				// Shows the muzzle flash in LateUpdate of this same frame.
+				// Shows the muzzle flash in LateUpdate of the next frame.
 				m_LastFrameShot = Time.frameCount;
 				AudioSource.PlayClipAtPoint(FireSound, this.transform.position);
 				this.audio.PlayOneShot(shellSound, 1f);
@@ -1040,9 +1040,8 @@ public class GameManager: MonoBehaviour
 		{			
 			HitEnemy1();
 			GameObject rocketBullet = (GameObject)Instantiate (expolsionEffect, hit.point, this.transform.rotation);
-			// The object removed and the ragdoll position come from FindWithTag, not from
-			// hit.collider.
-			GameObject enemyblast1 = GameObject.FindWithTag ("Enemy1");
+			// The object removed and the ragdoll position come from the enemy the ray hit.
+			GameObject enemyblast1 = hit.collider.gameObject;
 			PlayerPrefs.SetInt("TotalKills", PlayerPrefs.GetInt("TotalKills") + 1);
 			GameObject ragDoll = (GameObject)Instantiate (rag, enemyblast1.transform.position, this.transform.rotation);
 			Destroy(enemyblast1, 0.1f);
@@ -1053,7 +1052,7 @@ public class GameManager: MonoBehaviour
 		else if( tag == "Enemy2" )
 		{
 			GameObject rocketBullet1 = (GameObject)Instantiate (expolsionEffect, hit.point, this.transform.rotation);
-			GameObject enemyblast2 = GameObject.FindWithTag ("Enemy2");
+			GameObject enemyblast2 = hit.collider.gameObject;
 			PlayerPrefs.SetInt("TotalKills", PlayerPrefs.GetInt("TotalKills") + 1);
 			GameObject ragDoll = (GameObject)Instantiate (rag, enemyblast2.transform.position, this.transform.rotation);
 			Destroy(enemyblast2, 0.1f);
@@ -1064,7 +1063,7 @@ public class GameManager: MonoBehaviour
 		else if( tag == "Enemy3" )
 		{
 			GameObject rocketBullet2 = (GameObject)Instantiate (expolsionEffect, hit.point, this.transform.rotation);
-			GameObject enemyblast3 = GameObject.FindWithTag ("Enemy3");
+			GameObject enemyblast3 = hit.collider.gameObject;
 			PlayerPrefs.SetInt("TotalKills", PlayerPrefs.GetInt("TotalKills") + 1);
 			GameObject ragDoll = (GameObject)Instantiate (rag, enemyblast3.transform.position, this.transform.rotation);
 			Destroy(enemyblast3, 0.1f);
@@ -1074,7 +1073,7 @@ public class GameManager: MonoBehaviour
 		}
 		else if(tag == "TopEnemy")
 		{
-			GameObject enemyblast3 = GameObject.FindWithTag ("TopEnemy");
+			GameObject enemyblast3 = hit.collider.gameObject;
 			GameObject ragDoll = (GameObject)Instantiate (rag, enemyblast3.transform.position, this.transform.rotation);
 			Destroy(enemyblast3, 0.1f);
 			Destroy(ragDoll, 1f);
@@ -1083,7 +1082,7 @@ public class GameManager: MonoBehaviour
 		{
 			
 			GameObject rocketBullet4 = (GameObject)Instantiate (expolsionEffect, hit.point, this.transform.rotation);
-			GameObject enemyblast3 = GameObject.FindWithTag ("HeliStandingEnemy");
+			GameObject enemyblast3 = hit.collider.gameObject;
 			GameObject ragDoll = (GameObject)Instantiate (ragheli, enemyblast3.transform.position, this.transform.rotation);
 			PlayerPrefs.SetInt("TotalKills", PlayerPrefs.GetInt("TotalKills") + 1);
 			Destroy(ragDoll, 0.5f);
@@ -1148,7 +1147,7 @@ public class GameManager: MonoBehaviour
 				GameObject ragDoll = (GameObject)Instantiate (rag, enemyblast1.transform.position, this.transform.rotation);
 				Destroy(enemyblast1, 0.1f);
 				Destroy(containerBullet2, 1f);
-				Destroy(enemyblast1, 1f);
+				Destroy(ragDoll, 1f);
 		   		HitEnemy1();
 		   		this.audio.PlayOneShot(rocketexpo, 2f);
 			}
@@ -1160,7 +1159,7 @@ public class GameManager: MonoBehaviour
 				GameObject ragDoll = (GameObject)Instantiate (rag, enemyblast1.transform.position, this.transform.rotation);
 				Destroy(enemyblast1, 0.1f);
 				Destroy(containerBullet2, 1f);
-				Destroy(enemyblast1, 1f);
+				Destroy(ragDoll, 1f);
 		   		
 		   		this.audio.PlayOneShot(rocketexpo, 2f);
 			}

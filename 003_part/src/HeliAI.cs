@@ -27,9 +27,9 @@ public class HeliAI : MonoBehaviour {
         Vector3 diff = target.position - transform.position;
         // Aims to hover verticalDistance below the target.
         diff.y -= verticalDistance;
-        // Moves the smaller of a tenth-style proportional step and the speed cap, so it slows near
-        // the target without overshooting.
-        transform.position += Vector3.Min(diff * Time.deltaTime, diff.normalized * maxMovementSpeed * Time.deltaTime);
+        // Moves the shorter of a proportional step and the speed cap, so it slows near the target
+        // without overshooting.
+        transform.position += Vector3.ClampMagnitude(diff * Time.deltaTime, maxMovementSpeed * Time.deltaTime);
     }
 
     public virtual void heliReadyToFly()

@@ -22,7 +22,7 @@ public class HeliAIReturn : MonoBehaviour {
         Vector3 diff = target.position - transform.position;
         // Aims for a point verticalDistance above the target.
         diff.y += verticalDistance;
-        transform.position += Vector3.Min(diff * Time.deltaTime, diff.normalized * maxMovementSpeed * Time.deltaTime);
+        transform.position += Vector3.ClampMagnitude(diff * Time.deltaTime, maxMovementSpeed * Time.deltaTime);
 
         // Clears the arrival flags every frame while departing, so soldiers are not spawned or
         // released again.

@@ -108,7 +108,8 @@ public class SoldierAI : MonoBehaviour
                     // lower.
                     model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
                     // With localSpeed 0.8 at 60 fps, the model advances about 0.013 units per
-                    // frame along its facing.
+                    // frame along its facing; the speed that attack range zeroed comes back here.
+                    localSpeed = tempspeed;
                     var speed = model.TransformDirection(0, 0, localSpeed);
                     rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + speed * Time.deltaTime);
                     model.animation.Play(moveAnim.name);
@@ -130,8 +131,7 @@ public class SoldierAI : MonoBehaviour
                 rot.z = 0;
                 transform.rotation = rot;
                
-                // Nothing in this class restores localSpeed, so once in range the soldier no
-                // longer advances.
+                // The walk above restores localSpeed once the player is out of range again.
                 localSpeed = 0;
                 // Cover and attack swap through the 3-second Invoke calls below. Every in-range
                 // frame queues another call.

@@ -105,7 +105,9 @@ public class SoldierAI2 : MonoBehaviour
                     model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9.0f);
                     // Keeps only yaw so the soldier stays upright.
                     model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
-                    // With localSpeed 0.8 at 60 fps, the model moves about 0.013 units per frame.
+                    // With localSpeed 0.8 at 60 fps, the model moves about 0.013 units per frame;
+                    // the speed that attack range zeroed comes back here.
+                    localSpeed = tempspeed;
                     var speed = model.TransformDirection(0, 0, localSpeed);
                     rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + speed * Time.deltaTime);
                     model.animation.Play(moveAnim.name);
@@ -125,7 +127,7 @@ public class SoldierAI2 : MonoBehaviour
                 rot.z = 0;
                 transform.rotation = rot;
                
-                // Nothing here restores localSpeed, so after reaching range the soldier stays put.
+                // The walk above restores localSpeed once the player is out of range again.
                 localSpeed = 0;
 
                 // There is no cover phase in this variant, so it attacks on every in-range frame.

@@ -89,8 +89,9 @@ public class StairSoldierAI : MonoBehaviour
 
             }
 
-            // The run and attack stage runs only while the model is within attackDist of player.
-            if (Vector3.Distance(model.position, player.position) <= attackDist)
+            // The run and attack stage starts once the model is within attackDist of player and goes
+            // on after the climb, wherever the run takes it.
+            if (Vector3.Distance(model.position, player.position) <= attackDist || !climbUp)
             {
                 climbUp = false;
                 model.animation.Stop(moveAnim.name);
@@ -132,7 +133,7 @@ public class StairSoldierAI : MonoBehaviour
     public void  Attack()
     {
         GameObject flamePosition = null;
-        if (!model.animation.IsPlaying(attackAnim.name) && !model.animation.IsPlaying("Daying_on_belt") && !model.animation.IsPlaying("MRG_Daying_squat") && !model.animation.IsPlaying("Daying_squat"))
+        if (!model.animation.IsPlaying(attackAnim.name) && !model.animation.IsPlaying("Daying_on_belt") && !model.animation.IsPlaying("MRG_Daying_squat") && !model.animation.IsPlaying("Daying_squat") && !model.animation.IsPlaying("Daying_on_back"))
         {
             // The flame appears only when no attack or dying clip is playing and lasts 0.07
             // seconds.

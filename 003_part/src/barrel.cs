@@ -52,23 +52,21 @@ public class barrel : MonoBehaviour
 			Collider arrayObj = (tempArray)[tempIndex];
 			if((arrayObj).tag == "brick" || (arrayObj).tag == "Enemy1")
 			{
-				Destroy((arrayObj).transform.root.gameObject);
 				Debug.Log("Found brick or a player");
 				RaycastHit hit = new RaycastHit();
-				// Destroy is deferred to frame end, so the linecast can still hit the object just
-				// destroyed.
+				// Only an object in clear line of sight is pushed and destroyed.
 				if(Physics.Linecast(transform.position, (arrayObj).transform.position, out hit) && (hit).collider == arrayObj)
 				{
+					Destroy((arrayObj).transform.root.gameObject);
 					Debug.Log("No obstructions");
 					if((hit).rigidbody)
 					{
 						(hit).rigidbody.AddExplosionForce(power, transform.position, radius, 3f);
 					}
-					// Removal happens only after an unobstructed hit; otherwise Explode repeats
-					// next frame.
-					Destroy(gameObject);
 				}
 			}
 		}
+		// The barrel explodes once, whatever it reached.
+		Destroy(gameObject);
 	}
 }
