@@ -22,7 +22,7 @@ public static class Scenes
 		Reporter(level == 0 ? GameObject.Find("Main Camera") : Obj("LevelReporter", 0, 0, 0));
 	}
 
-	static GameObject Obj(string name, float x, float y, float z, GameObject parent = null, string tag = "Untagged")
+	public static GameObject Obj(string name, float x, float y, float z, GameObject parent = null, string tag = "Untagged")
 	{
 		GameObject o = new GameObject(name) { tag = tag };
 		if (parent != null)
@@ -33,7 +33,7 @@ public static class Scenes
 
 	static GameObject Off(GameObject o) { o.SetActive(false); return o; }
 
-	static T Box<T>(GameObject o, float x, float y, float z) where T : Collider
+	public static T Box<T>(GameObject o, float x, float y, float z) where T : Collider
 	{
 		T c = o.AddComponent<T>();
 		c.size = new Vector3(x, y, z);

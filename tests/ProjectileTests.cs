@@ -60,12 +60,10 @@ public class ProjectileTests
 		Assert.Contains("sound rocketexpo", Play.Go("wait 1"));
 	}
 
+	// A block on the barrel's line, made as the example's scenes make theirs.
 	static GameObject Block(string name, float x, float width, string tag)
 	{
-		GameObject block = new GameObject(name) { tag = tag };
-		block.transform.position = new Vector3(x, 0.5f, -10);
-		block.AddComponent<BoxCollider>().size = new Vector3(width, 2, 2);
-		return block;
+		return Scenes.Box<BoxCollider>(Scenes.Obj(name, x, 0.5f, -10, null, tag), width, 2, 2).gameObject;
 	}
 
 	[Fact]
