@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 
 [Serializable()]
 public class barrel : MonoBehaviour
@@ -44,24 +43,21 @@ public class barrel : MonoBehaviour
 	public virtual void Explode()
 	{
 		Collider[] array = Physics.OverlapSphere(transform.position, radius);
-		Debug.Log(RuntimeServices.op_Addition("Count of colliders = ", (object) (array) .Length));
-		Collider[] tempArray = array;
-		int tempIndex = 0;
-		for(int tempCount = (tempArray).Length; tempIndex < tempCount; tempIndex ++)
+		Debug.Log("Count of colliders = " + array.Length);
+		foreach (Collider arrayObj in array)
 		{
-			Collider arrayObj = (tempArray)[tempIndex];
-			if((arrayObj).tag == "brick" || (arrayObj).tag == "Enemy1")
+			if(arrayObj.tag == "brick" || arrayObj.tag == "Enemy1")
 			{
 				Debug.Log("Found brick or a player");
 				RaycastHit hit = new RaycastHit();
 				// Only an object in clear line of sight is pushed and destroyed.
-				if(Physics.Linecast(transform.position, (arrayObj).transform.position, out hit) && (hit).collider == arrayObj)
+				if(Physics.Linecast(transform.position, arrayObj.transform.position, out hit) && hit.collider == arrayObj)
 				{
-					Destroy((arrayObj).transform.root.gameObject);
+					Destroy(arrayObj.transform.root.gameObject);
 					Debug.Log("No obstructions");
-					if((hit).rigidbody)
+					if(hit.rigidbody)
 					{
-						(hit).rigidbody.AddExplosionForce(power, transform.position, radius, 3f);
+						hit.rigidbody.AddExplosionForce(power, transform.position, radius, 3f);
 					}
 				}
 			}

@@ -14,10 +14,10 @@ public class check : MonoBehaviour
 
 	public virtual void Update()
 	{
-		UnityEngine.MonoBehaviour.print(((Array)currentLevel.GetComponentsInChildren(typeof(CapsuleCollider))).Length);
+		print(currentLevel.GetComponentsInChildren(typeof(CapsuleCollider)).Length);
 		// Counts capsule colliders under the level every frame; at 3 or fewer remaining, the
 		// helicopter is activated, and it stays active.
-		if (((Array)currentLevel.GetComponentsInChildren(typeof(CapsuleCollider))).Length <= 3)
+		if (currentLevel.GetComponentsInChildren(typeof(CapsuleCollider)).Length <= 3)
 		{
 			heli.SetActive(true);
 		}
