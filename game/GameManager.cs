@@ -236,7 +236,7 @@ public class GameManager: MonoBehaviour
 
 		loadResources();
 		// clockFG is loaded by loadResources just above, so that call must come first.
-		clockFGMaxWidth = (float)clockFG.width;
+		clockFGMaxWidth = clockFG.width;
 		// Health bar scale starts at 100, while MAX_HEALTH starts at 1000. DrawGamePlayGUI
 		// reconciles the two.
 		currentHealth = 100;
@@ -461,7 +461,7 @@ public class GameManager: MonoBehaviour
 
 		Player_Gun.SetActive(false);
 
-		GUI.DrawTexture(new Rect(0.0f, 0.0f , (float)(SW), (float)SH), texBG);
+		GUI.DrawTexture(new Rect(0.0f, 0.0f , SW, SH), texBG);
 
 		guiSkin.customStyles[0].fontSize = Screen.width /10;
 		GUI.DrawTexture(new Rect((float)(SW * 0.1), (float)(SH * 0.13), (float)(SW * 0.8), (float)(SH * 0.8)), GameOver);
@@ -663,7 +663,7 @@ public class GameManager: MonoBehaviour
 		else
 		{
 			currentHealth = MAX_HEALTH;
-			healthPos = (currentHealth / 1000) * btnHealthWidth / 1.2f;
+			healthPos = (currentHealth / INITIAL_HEALTH) * btnHealthWidth / 1.2f;
 		}
 		// The height is -0.6 * btnHealthHeight, so the strip extends upward from y = 6.6 *
 		// btnHealthY.
@@ -673,7 +673,7 @@ public class GameManager: MonoBehaviour
 		
 		if(index1 == true)
 		{
-				if(GUI.Button(new Rect((float)(SW - 0.146 * SH), (float)(SH) * 0.55f, (float)(0.128 * SH), (float)(0.128 * SH)), texSnipper, guiSkin.customStyles[0]))
+				if(GUI.Button(new Rect((float)(SW - 0.146 * SH), SH * 0.55f, (float)(0.128 * SH), (float)(0.128 * SH)), texSnipper, guiSkin.customStyles[0]))
 				{
 					// Touching the scope button hides the crosshair. The non-scope branch turns it
 					// back on.

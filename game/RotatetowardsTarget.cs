@@ -19,7 +19,6 @@ public class RotatetowardsTarget : MonoBehaviour {
 	/// </summary>
 	public static void rotateTowardPoint(GameObject target, GameObject objectPos)
 	{
-		target = target;
 		Vector3 direction = target.transform.position - objectPos.transform.position;
 		float step = 2 * Time.deltaTime;
 		Vector3 newDir = Vector3.RotateTowards(objectPos.transform.forward, direction, step, 0.0f);
