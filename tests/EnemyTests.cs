@@ -1,8 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 10, 11 and 12: the ground soldiers (scene 2), the enemy gunship (scene 2) and the transport
-// helicopter (scene 3), with the mends to RotatetowardsTarget, HeliInstantiate2 and HeliAI.
+// The ground soldiers (scene 2), the enemy gunship (scene 2) and the transport helicopter (scene 3).
 public class EnemyTests
 {
 	static void Off(params string[] names)

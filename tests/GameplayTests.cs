@@ -2,7 +2,8 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// Jobs 6 to 9 (GameManager, with Enemy_Instantiate2 and RocketSoldierAI) in scene 2, Level 1.
+// The HUD and shooting, pause, death and the enemy rocket (GameManager, with Enemy_Instantiate2 and
+// RocketSoldierAI) in scene 2, Level 1.
 public class GameplayTests
 {
 	const string Switch = "tap 0.93 0.42", Fire = "tap 0.93 0.8", Scope = "tap 0.954 0.614", Pause = "tap 0.04 0.06";

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 1 (Menu) and job 2 (levelScelection), in scenes 0 and 1.
+// The main menu (Menu) and level selection (levelScelection), in scenes 0 and 1.
 public class MenuTests
 {
 	const string Play_ = "tap 0.39 0.36", Settings = "tap 0.39 0.5", MoreGames = "tap 0.39 0.65", Share = "tap 0.39 0.8",

@@ -2,8 +2,8 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// Jobs 13 and 14: the player's rocket (bullet), the soldiers' bullets (destroyafter), the barrel, and the
-// parachute intro (cameraparachute), with the mends to bullet's sound setting and the intro's camera.
+// The player's rocket (bullet), the soldiers' bullets (destroyafter), the barrel, and the parachute intro
+// (cameraparachute).
 public class ProjectileTests
 {
 	static string RocketAt(string target)

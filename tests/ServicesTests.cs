@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// Jobs 3, 4 and 5: ads (AdController), sign-in with achievements and leaderboards (LeaderboardAchievement,
+// Ads (AdController), sign-in with achievements and leaderboards (LeaderboardAchievement,
 // leader1) and analytics (LevelReporter), on the services' stand-ins.
 public class ServicesTests
 {
