@@ -209,10 +209,10 @@ public class SoldierAI : MonoBehaviour
             {
                 GameManager.MAX_HEALTH -= healthreduce;
 
-                var pd = hit.point - transform.position;
-                var rg = Vector3.Reflect(pd, hit.normal);
+                var outgoing = hit.point - transform.position;
+                var reflectVector = Vector3.Reflect(outgoing, hit.normal);
                 Debug.DrawLine(transform.position, hit.point, Color.red);
-                Debug.DrawRay(hit.point, rg, Color.green);
+                Debug.DrawRay(hit.point, reflectVector, Color.green);
             }
 
         }

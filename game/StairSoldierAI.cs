@@ -162,10 +162,10 @@ public class StairSoldierAI : MonoBehaviour
                 // This is a fixed amount per frame of hit. 0.08 at 60 fps removes 4.8 per second.
                 GameManager.MAX_HEALTH -= 0.08f;
 
-                var pd = hit.point - transform.position;
-                var rg = Vector3.Reflect(pd, hit.normal);
+                var outgoing = hit.point - transform.position;
+                var reflectVector = Vector3.Reflect(outgoing, hit.normal);
                 Debug.DrawLine(transform.position, hit.point, Color.red);
-                Debug.DrawRay(hit.point, rg, Color.green);
+                Debug.DrawRay(hit.point, reflectVector, Color.green);
             }
 
         }
